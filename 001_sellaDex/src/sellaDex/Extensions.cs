@@ -56,7 +56,7 @@ namespace sellaDex
         {
             if (ex is System.Runtime.InteropServices.COMException)
             {
-                logger.Log(Logger.LogLevel.ERROR, category, $"COMException occured: {ex}");
+                logger.Log(Logger.LogLevel.Critical, category, $"COMException occured: {ex}");
             }
         }
     }

@@ -31,7 +31,7 @@ namespace sellaDex
                 }
                 catch (COMException ex)
                 {
-                    _logger.Log(Logger.LogLevel.Error, nameof(OutlookWrapper), $@"Failed to obtain Outlook.Application object: {ex}");
+                    _logger.Log(Logger.LogLevel.Critical, nameof(OutlookWrapper), $@"Failed to obtain Outlook.Application object: {ex}");
                     return false; // Outlook not running, so we cannot access it
                 }
 
@@ -67,7 +67,7 @@ namespace sellaDex
             }
             catch (COMException ex)
             {
-                _logger.Log(Logger.LogLevel.Warn, nameof(OutlookWrapper), $@"Failed to find MAPI folder: {ex}");
+                _logger.Log(Logger.LogLevel.Warning, nameof(OutlookWrapper), $@"Failed to find MAPI folder: {ex}");
                 return null; // Folder not found
             }
         }

@@ -64,4 +64,77 @@ namespace Microsoft.Office.Interop.Outlook
         [return: MarshalAs(UnmanagedType.Interface)]
         MAPIFolder PickFolder();
     }
+
+    [TypeIdentifier]
+    [Guid("00063002-0000-0000-C000-000000000046")]
+    [ComImport]
+    public interface NameSpace : _NameSpace
+    {
+    }
+
+    [TypeIdentifier]
+    [Guid("00063001-0000-0000-C000-000000000046")]
+    [ComImport]
+    public interface Application
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(273)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Explorer ActiveExplorer();
+    }
+
+    [TypeIdentifier]
+    [Guid("00063003-0000-0000-C000-000000000046")]
+    [ComImport]
+    public interface Explorer
+    {
+        [DispId(61451)]
+        NameSpace Session { [MethodImpl(MethodImplOptions.InternalCall)][DispId(61451)][return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    [TypeIdentifier]
+    [Guid("000630D2-0000-0000-C000-000000000046")]
+    [ComImport]
+    public interface Table
+    {
+        [DispId(64403)]
+        Columns Columns { [MethodImpl(MethodImplOptions.InternalCall)][DispId(64403)][return: MarshalAs(UnmanagedType.Interface)] get; }
+
+        [DispId(64287)]
+        bool EndOfTable { [MethodImpl(MethodImplOptions.InternalCall)][DispId(64287)] get; }
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(87)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        Row GetNextRow();
+    }
+
+    [TypeIdentifier]
+    [Guid("000630E1-0000-0000-C000-000000000046")]
+    [ComImport]
+    public interface Columns
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(95)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        object Add([In][MarshalAs(UnmanagedType.BStr)] string Name);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(83)]
+        void RemoveAll();
+    }
+
+    [TypeIdentifier]
+    [Guid("000630D3-0000-0000-C000-000000000046")]
+    [ComImport]
+    public interface Row
+    {
+        [DispId(81)]
+        object this[[In][MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall)][DispId(81)][return: MarshalAs(UnmanagedType.Struct)] get; }
+    }
+
+    public enum OlDefaultFolders
+    {
+        olFolderContacts = 10
+    }
 }
