@@ -20,11 +20,14 @@ static class Helpers
     public static string Exe(string part, string name) => Path.Combine(Root, part, "bin", "Debug", "net48", name);
 
     /// <summary>
-    /// Runs a helper under mono and returns its exit code and standard output.
+    /// Runs a helper under mono, with PC_DATEV_SDD_FILES set where sddFiles is given, and returns
+    /// its exit code and standard output.
     /// </summary>
-    public static (int Code, string Output) Mono(string exe, params string[] args)
+    public static (int Code, string Output) Mono(string exe, string sddFiles, params string[] args)
     {
         var start = new ProcessStartInfo("mono") { RedirectStandardOutput = true };
+        if (sddFiles != null)
+            start.Environment["PC_DATEV_SDD_FILES"] = sddFiles;
         start.ArgumentList.Add(exe);
         foreach (var arg in args)
             start.ArgumentList.Add(arg);
@@ -34,10 +37,13 @@ static class Helpers
         return (process.ExitCode, output);
     }
 
-    public static async Task<T> Receive<T>(this Peer peer) where T : IMessage
+    public static async Task<T> Within<T>(Task<T> task)
     {
-        var receive = peer.Receive();
-        Assert.Same(receive, await Task.WhenAny(receive, Task.Delay(30000)));
-        return (T)await receive;
+        Assert.Same(task, await Task.WhenAny(task, Task.Delay(30000)));
+        return await task;
     }
+
+    public static async Task<T> Receive<T>(this Peer peer) where T : IMessage => (T)await Within(peer.Receive());
+
+    public static string TempDir() => Directory.CreateTempSubdirectory().FullName;
 }

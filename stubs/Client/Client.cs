@@ -43,6 +43,7 @@ public sealed class Peer : IDisposable
     public static MessageDescriptor KindOf(string name) => name switch
     {
         "outlook" => Ixrora.Proto.Outlook.Message.Descriptor,
+        "datev" => Ixrora.Proto.Datev.Message.Descriptor,
         _ => throw new ArgumentException($"unknown kind: {name}")
     };
 
@@ -82,7 +83,10 @@ public sealed class Peer : IDisposable
         {
             result = await socket.ReceiveAsync(buf, CancellationToken.None);
             if (result.MessageType == WebSocketMessageType.Close)
+            {
+                await socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
                 return null;
+            }
             ms.Write(buf, 0, result.Count);
         }
         while (!result.EndOfMessage);

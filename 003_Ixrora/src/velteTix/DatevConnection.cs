@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using Google.Protobuf;
+using Ixrora.Proto.Datev;
+using PcShared;
+
+namespace velteTix
+{
+    public class DatevConnection : PcShared.Connection<Message, Message>
+    {
+        private delegate int Notification(ref DatevInterop.CallData callData);
+
+        public DatevConnection(string uri, Logger logger) : base(uri, logger)
+        {
+        }
+
+        protected override void AfterSend(Message msg)
+        {
+        }
+
+        protected override Message Parse(MemoryStream ms)
+        {
+            return Message.Parser.ParseFrom(ms);
+        }
+
+        Message responseMessage(Message request)
+        {
+            return new Message
+            {
+                Id = request.Id
+            };
+        }
+
+        /// <summary>
+        /// Hands the request's call data to DATEV and returns the library's answer, with the call
+        /// data as it came back.
+        /// </summary>
+        private bool Notify(Notification notification, Ixrora.Proto.Datev.CallData request, out Ixrora.Proto.Datev.CallData result)
+        {
+            var sent = DatevInterop.ProtoToCallData(request);
+            var callData = sent;
+            try
+            {
+                var success = DatevInterop.DatevIntResultToBool(notification(ref callData));
+                result = DatevInterop.CallDataToProto(callData);
+                return success;
+            }
+            finally
+            {
+                DatevInterop.FreeCallData(sent);
+            }
+        }
+
+        protected override async Task ProcessMessage(Message msg)
+        {
+            if (msg.Bye != null)
+            {
+                logger.Log(Logger.LogLevel.Debug, LOG, "received bye from belrelio Client, shutting down");
+
+                await ExitDelayed();
+            }
+
+            Ixrora.Proto.Datev.CallData callData;
+
+            if (msg.NewCallRequest != null)
+            {
+                var response = responseMessage(msg);
+                response.NewCallResponse = new NewCallResponse { Success = Notify(DatevInterop.DatevNewCall, msg.NewCallRequest.CallData, out callData) };
+                response.NewCallResponse.CallData = callData;
+                SendMessage(response);
+            }
+
+            if (msg.CallStateChangedRequest != null)
+            {
+                var response = responseMessage(msg);
+                response.CallStateChangedResponse = new CallStateChangedResponse { Success = Notify(DatevInterop.DatevCallStateChanged, msg.CallStateChangedRequest.CallData, out callData) };
+                response.CallStateChangedResponse.CallData = callData;
+                SendMessage(response);
+            }
+
+            if (msg.CallAdressatChangedRequest != null)
+            {
+                var response = responseMessage(msg);
+                response.CallAdressatChangedResponse = new CallAdressatChangedResponse { Success = Notify(DatevInterop.DatevCallAdressatChanged, msg.CallAdressatChangedRequest.CallData, out callData) };
+                response.CallAdressatChangedResponse.CallData = callData;
+                SendMessage(response);
+            }
+
+            if (msg.NewJournalRequest != null)
+            {
+                var response = responseMessage(msg);
+                response.NewJournalResponse = new NewJournalResponse { Success = Notify(DatevInterop.DatevNewJournal, msg.NewJournalRequest.CallData, out callData) };
+                response.NewJournalResponse.CallData = callData;
+                SendMessage(response);
+            }
+        }
+
+        protected override ArraySegment<byte> Serialize(Message msg)
+        {
+            return new ArraySegment<byte>(msg.ToByteArray());
+        }
+
+        /// <summary>
+        /// The DATEV message has no failure of its own, so a failed request is answered with its Id
+        /// alone; msg may be null here, and the answer then has Id 0.
+        /// </summary>
+        public override Message GenerateFailureMessage(Message msg, System.Exception a)
+        {
+            return new Message
+            {
+                Id = msg?.Id ?? 0
+            };
+        }
+    }
+}
