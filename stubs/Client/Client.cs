@@ -28,16 +28,20 @@ public sealed class Peer : IDisposable
     public Peer(MessageDescriptor kind, int port = 0)
     {
         if (port == 0)
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-        }
+            port = FreePort();
         Kind = kind;
         Url = $"ws://127.0.0.1:{port}/";
         listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         listener.Start();
+    }
+
+    public static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     public static MessageDescriptor KindOf(string name) => name switch

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using Ixrora.Proto.Datev;
@@ -92,6 +94,50 @@ namespace velteTix
                 var response = responseMessage(msg);
                 response.NewJournalResponse = new NewJournalResponse { Success = Notify(DatevInterop.DatevNewJournal, msg.NewJournalRequest.CallData, out callData) };
                 response.NewJournalResponse.CallData = callData;
+                SendMessage(response);
+            }
+
+            if (msg.SddQueryAllRequest != null)
+            {
+                var response = responseMessage(msg);
+                response.SddQueryAllResponse = new SddQueryAllResponse();
+                try
+                {
+                    response.SddQueryAllResponse.Entries.AddRange(DatevSDD.SDD.QueryAll(msg.SddQueryAllRequest.AllContacts, msg.SddQueryAllRequest.Institutions));
+                }
+                catch (System.Exception ex)
+                {
+                    logger.Log(Logger.LogLevel.Critical, LOG, $"Failed to read SDD: {ex}");
+                    response.SddQueryAllResponse.Failure = new Failure();
+                }
+                SendMessage(response);
+            }
+
+            if (msg.UploadSddPhonebookInternalRequest != null)
+            {
+                var request = msg.UploadSddPhonebookInternalRequest;
+                var response = responseMessage(msg);
+                response.UploadSddPhonebookInternalResponse = new UploadSddPhonebookInternalResponse();
+                try
+                {
+                    var content = new StringContent(DatevSDD.SDD.PhonebookJsonLines());
+                    content.Headers.ContentType = MediaTypeHeaderValue.Parse(request.ContentType);
+                    using (var client = new HttpClient())
+                    using (var result = await client.PostAsync(request.TargetUrl, content))
+                    {
+                        response.UploadSddPhonebookInternalResponse.HttpStatus = (int)result.StatusCode;
+                        response.UploadSddPhonebookInternalResponse.Success = result.IsSuccessStatusCode;
+                        if (!result.IsSuccessStatusCode)
+                        {
+                            response.UploadSddPhonebookInternalResponse.ErrorMessage = result.ReasonPhrase ?? String.Empty;
+                        }
+                    }
+                }
+                catch (System.Exception ex)
+                {
+                    logger.Log(Logger.LogLevel.Critical, LOG, $"Failed to upload SDD phonebook to {request.TargetUrl}: {ex}");
+                    response.UploadSddPhonebookInternalResponse.ErrorMessage = ex.Message;
+                }
                 SendMessage(response);
             }
         }
