@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -32,7 +31,7 @@ namespace DatevSDD
         private static List<SddPhonebookEntry> Read(string dataObject, string file)
         {
             return ReadDataObject(dataObject, file)
-                .Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .Split('\n')
                 .Where(line => line.Trim().Length > 0)
                 .Select(line => JsonParser.Default.Parse<SddPhonebookEntry>(line))
                 .ToList();
