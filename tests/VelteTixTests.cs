@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Ixrora.Proto.Datev;
 using Xunit;
@@ -40,6 +42,55 @@ public class VelteTixTests
         Assert.Null(await Helpers.Within(peer.Receive()));
         Assert.True(helper.WaitForExit(30000));
         Assert.Equal(0, helper.ExitCode);
+    }
+
+    [Fact]
+    public async Task EndsWhenTheClientClosesTheSocket()
+    {
+        using var peer = new Peer(Message.Descriptor);
+        using var helper = peer.StartHelper("mono", Exe, "4", Path.GetTempFileName());
+        await Helpers.Within(peer.Accept().ContinueWith(t => t.IsCompletedSuccessfully));
+
+        Assert.True(await Helpers.Within(peer.Close().ContinueWith(t => t.IsCompletedSuccessfully)));
+        Assert.True(helper.WaitForExit(30000));
+        Assert.Equal(0, helper.ExitCode);
+    }
+
+    [Fact]
+    public async Task ByeLetsTheAnswerUnderWayReachTheClient()
+    {
+        var sdd = Helpers.TempDir();
+        File.WriteAllText(Path.Combine(sdd, DatevSDD.SDD.DebugInstitutionenFileName), "");
+        File.WriteAllLines(Path.Combine(sdd, DatevSDD.SDD.DebugKontakteFileName), Enumerable.Range(0, 100000).Select(i =>
+            $"{{\"adressatenId\": \"K{i}\", \"name\": \"Erika Muster {i}\", \"dataSource\": \"Kontakte\", \"phone\": \"0301{i}\", \"mobilePhone\": \"0170{i}\"}}"));
+        var log = Path.GetTempFileName();
+        using var peer = new Peer(Message.Descriptor);
+        var start = new ProcessStartInfo("mono") { RedirectStandardInput = true, Environment = { ["PC_DATEV_SDD_FILES"] = sdd } };
+        foreach (var arg in new[] { Exe, "4", log, peer.Url })
+            start.ArgumentList.Add(arg);
+        using var helper = Process.Start(start);
+        await Helpers.Within(peer.Accept().ContinueWith(t => t.IsCompletedSuccessfully));
+
+        // The bye comes while the answer, megabytes that the client has not read yet, is still being sent.
+        await peer.Send(new Message { Id = 1, SddQueryAllRequest = new SddQueryAllRequest { AllContacts = true } });
+        for (var tries = 0; !File.ReadAllText(log).Split("sddQueryAllRequest")[^1].Contains("Awaiting Receive"); tries++)
+        {
+            Assert.True(tries < 300);
+            await Task.Delay(100);
+        }
+        await Task.Delay(2000);
+        await peer.Send(new Message { Id = 2, Bye = new Bye() });
+
+        Assert.Equal(200000, (await peer.Receive<Message>()).SddQueryAllResponse.Entries.Count);
+        Assert.Null(await Helpers.Within(peer.Receive()));
+        Assert.True(helper.WaitForExit(30000));
+        Assert.Equal(0, helper.ExitCode);
+    }
+
+    [Fact]
+    public void EndsWithExitCode1WhenTheClientCannotBeReached()
+    {
+        Assert.Equal(1, Helpers.Mono(Exe, null, "4", Path.GetTempFileName(), $"ws://127.0.0.1:{Peer.FreePort()}/").Code);
     }
 
     [Fact]

@@ -76,7 +76,17 @@ public sealed class Peer : IDisposable
     public Task Send(string json) => Send(JsonParser.Default.Parse(json, Kind));
 
     /// <summary>
-    /// Returns null once the helper has closed the socket.
+    /// Closes the socket as a client going away does, and then the connection, as a server should
+    /// once the close is answered.
+    /// </summary>
+    public async Task Close()
+    {
+        await socket.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+        socket.Dispose();
+    }
+
+    /// <summary>
+    /// Returns null once the helper has closed the socket; the connection is then closed too.
     /// </summary>
     public async Task<IMessage> Receive()
     {
@@ -89,6 +99,7 @@ public sealed class Peer : IDisposable
             if (result.MessageType == WebSocketMessageType.Close)
             {
                 await socket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+                socket.Dispose();
                 return null;
             }
             ms.Write(buf, 0, result.Count);

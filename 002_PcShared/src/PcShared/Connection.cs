@@ -31,20 +31,22 @@ namespace PcShared
         }
 
         /// <summary>
-        /// Cancelling first lets both loops leave their wait. The 250 ms pause gives the close and
-        /// the last log lines time to finish before the process ends with code 0.
+        /// Closes before cancelling, since cancelling a pending receive or send aborts the socket;
+        /// cancelling then lets both loops leave their wait. The 250 ms pause gives the last log
+        /// lines time to finish before the process ends with code 0.
         /// </summary>
         protected async Task ExitDelayed()
         {
-            cts.Cancel();
             await webSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+            cts.Cancel();
             await Task.Delay(250);
             Environment.Exit(0);
         }
 
         /// <summary>
         /// Connects only when no socket exists yet, so later calls do nothing. The returned task
-        /// finishes only after both the receive and send loops have ended.
+        /// finishes only after both the receive and send loops have ended. A failed connect is
+        /// thrown to the caller and leaves no socket behind, so Open can be called again.
         /// </summary>
         public async Task Open()
         {
@@ -65,6 +67,9 @@ namespace PcShared
             catch (System.Exception ex)
             {
                 logger.Log(Logger.LogLevel.Debug, LOG, $"Failed to connect to {webSocketUri}, Exception: {ex}");
+                webSocket.Dispose();
+                webSocket = null;
+                throw;
             }
         }
 
@@ -154,8 +159,13 @@ namespace PcShared
                             // Rewinds the stream so Parse reads from the first byte.
                             ms.Seek(0, SeekOrigin.Begin);
 
-                            // Only binary messages are handled. Text and close frames are read and
-                            // then dropped.
+                            // Only binary messages are handled. Text frames are read and then
+                            // dropped; a close frame is answered and ends both loops.
+                            if (result.MessageType == WebSocketMessageType.Close)
+                            {
+                                await webSocket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+                                cts.Cancel();
+                            }
                             if (result.MessageType == WebSocketMessageType.Binary)
                             {
                                 TMsgReceive msg = default(TMsgReceive);
