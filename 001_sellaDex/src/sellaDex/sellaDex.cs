@@ -175,6 +175,7 @@ namespace sellaDex
                                 logger.Log(Logger.LogLevel.Warning, LOG, $"Configured MAPI folder \"{configuredFolder.DisplayName}\" has no StoreID, and resolving the default StoreID failed");
 
                                 FetchMapiFolderFailed(configuredFolder);
+                                continue;
                             }
                         }
 
