@@ -31,8 +31,7 @@ namespace velteTix
                 var dumpCustomerDirectory = args[1];
                 if (!System.IO.Directory.Exists(dumpCustomerDirectory))
                 {
-                    // Only logged; execution goes on and the dump is still attempted against the
-                    // missing directory.
+                    // A Fatal entry ends the process with code 1, so no dump is attempted.
                     logger.Log(Logger.LogLevel.Fatal, TAG, $"Can't dump SDD info, target directory does not exist: {dumpCustomerDirectory}");
                 }
 
