@@ -31,14 +31,15 @@ namespace PcShared
         }
 
         /// <summary>
-        /// Closes before cancelling, since cancelling a pending receive or send aborts the socket;
-        /// cancelling then lets both loops leave their wait. The 250 ms pause gives the last log
-        /// lines time to finish before the process ends with code 0.
+        /// Cancelling first lets both loops leave their wait. The socket calls don't take cts, since
+        /// cancelling one aborts the socket, so a send under way and the close still go through.
+        /// The 250 ms pause gives the close and the last log lines time to finish before the
+        /// process ends with code 0.
         /// </summary>
         protected async Task ExitDelayed()
         {
-            await webSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
             cts.Cancel();
+            await webSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
             await Task.Delay(250);
             Environment.Exit(0);
         }
@@ -109,7 +110,7 @@ namespace PcShared
                         // catch logs it and the loop condition then ends the loop.
                         TMsgSend msg = sendQueue.Take(cts.Token);
                         var bytes = Serialize(msg);
-                        await webSocket.SendAsync(bytes, WebSocketMessageType.Binary, true, cts.Token);
+                        await webSocket.SendAsync(bytes, WebSocketMessageType.Binary, true, CancellationToken.None);
                         // Runs only after SendAsync has completed without throwing.
                         AfterSend(msg);
                     }
@@ -151,7 +152,7 @@ namespace PcShared
                             do
                             {
                                 logger.Log(Logger.LogLevel.Debug, LOG, $"Awaiting Receive...");
-                                result = await webSocket.ReceiveAsync(arrayBuf, cts.Token);
+                                result = await webSocket.ReceiveAsync(arrayBuf, CancellationToken.None);
                                 ms.Write(arrayBuf.Array, arrayBuf.Offset, result.Count);
                                 logger.Log(Logger.LogLevel.Debug, LOG, $"Size of Chunk message: {result.Count}");
                             }
