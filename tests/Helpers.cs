@@ -12,7 +12,7 @@ static class Helpers
     static string FindRoot()
     {
         var dir = AppContext.BaseDirectory;
-        while (!Directory.Exists(Path.Combine(dir, "002_PcShared")))
+        while (!Directory.Exists(Path.Combine(dir, "PcShared")))
             dir = Path.GetDirectoryName(dir);
         return dir;
     }

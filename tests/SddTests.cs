@@ -17,7 +17,7 @@ public class SddTests
         "{\"adressatenId\": \"K1\", \"name\": \"Erika Muster\", \"dataSource\": \"Kontakte\", \"phone\": \"0301\", \"mobilePhone\": \"0170\", \"homePhone\": \"\"}\n" +
         "{\"adressatenId\": \"K2\", \"name\": \"Max Probe\", \"dataSource\": \"Kontakte\", \"note\": \"Steuerberater\", \"homePhone\": \"0302\"}\n";
 
-    static readonly string Exe = Helpers.Exe("003_Ixrora", "velteTix.exe");
+    static readonly string Exe = Helpers.Exe("velteTix", "velteTix.exe");
 
     static string DebugFiles()
     {

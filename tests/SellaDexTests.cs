@@ -44,7 +44,7 @@ public class SellaDexTests
     [Fact]
     public void WrongArgumentsPrintTheUsage()
     {
-        var (code, output) = Helpers.Mono(Helpers.Exe("001_sellaDex", "sellaDex.exe"), null, "4");
+        var (code, output) = Helpers.Mono(Helpers.Exe("sellaDex", "sellaDex.exe"), null, "4");
         Assert.Equal(1, code);
         Assert.Contains("usage: sellaDex.exe log_level log_file ws_url", output);
     }

@@ -8,7 +8,7 @@ using Xunit;
 
 public class VelteTixTests
 {
-    static readonly string Exe = Helpers.Exe("003_Ixrora", "velteTix.exe");
+    static readonly string Exe = Helpers.Exe("velteTix", "velteTix.exe");
 
     [Fact]
     public async Task BridgesDialsDropsAndCallRequestsUntilBye()
