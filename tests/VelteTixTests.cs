@@ -73,7 +73,7 @@ public class VelteTixTests
 
         // The bye comes while the answer, megabytes that the client has not read yet, is still being sent.
         await peer.Send(new Message { Id = 1, SddQueryAllRequest = new SddQueryAllRequest { AllContacts = true } });
-        for (var tries = 0; !File.ReadAllText(log).Split("sddQueryAllRequest")[^1].Contains("Awaiting Receive"); tries++)
+        for (var tries = 0; !File.ReadAllText(log).Split("sddQueryAllRequest").Skip(1).LastOrDefault("").Contains("Awaiting Receive"); tries++)
         {
             Assert.True(tries < 300);
             await Task.Delay(100);
