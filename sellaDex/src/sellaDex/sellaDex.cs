@@ -7,8 +7,8 @@ using System.Threading.Tasks;
 
 using Google.Protobuf;
 
-using Ixrora.Proto.Outlook; // From sellaDex.proto
-using PcShared; // From logger.cs and connection.cs
+using Ixrora.Proto.Outlook; // From outlook.proto
+using PcShared; // From Logger.cs and Connection.cs
 
 using Microsoft.Office.Interop.Outlook;
 
