@@ -269,7 +269,7 @@ namespace sellaDex
         }
 
         // Note that this might be called from the ReceiveTask, too, and not only from the main loop!
-        public override Ixrora.Proto.Outlook.Message GenerateFailureMessage(Ixrora.Proto.Outlook.Message msg, System.Exception a)
+        public override Ixrora.Proto.Outlook.Message GenerateFailureMessage(Ixrora.Proto.Outlook.Message msg, System.Exception ex)
         {
             // msg may be null here, in which case the failure is sent with Id 0.
             return new Ixrora.Proto.Outlook.Message

@@ -151,7 +151,7 @@ namespace velteTix
         /// The DATEV message has no failure of its own, so a failed request is answered with its Id
         /// alone; msg may be null here, and the answer then has Id 0.
         /// </summary>
-        public override Message GenerateFailureMessage(Message msg, System.Exception a)
+        public override Message GenerateFailureMessage(Message msg, System.Exception ex)
         {
             return new Message
             {
