@@ -123,13 +123,13 @@ namespace velteTix
             callData.Direction = DatevInterop.CallDirection.DIRECTION_OUTGOING;
 
             // send to belrelio client
-            var dat = new Message();
-            dat.OnDial = new OnDial();
-            dat.OnDial.CallData = DatevInterop.CallDataToProto(callData);
+            var message = new Message();
+            message.OnDial = new OnDial();
+            message.OnDial.CallData = DatevInterop.CallDataToProto(callData);
             // Runs on whatever thread the native library calls from, and uses the static
             // connection set in Main, so this must only fire after DatevInit has run inside the
             // using block.
-            connection.SendMessage(dat);
+            connection.SendMessage(message);
         };
 
         /// <summary>
@@ -139,11 +139,10 @@ namespace velteTix
         private static readonly DatevInterop.CallDataCallback onDropCallCallback = (ref DatevInterop.CallData callData) =>
         {
             logger.Log(Logger.LogLevel.Info, INTEROP_TAG, "recieved onDropCall from DATEV");
-            var d = new Message();
-            var dC = new OnDropCall();
-            dC.CallData = DatevInterop.CallDataToProto(callData);
-            d.OnDropCall = dC;
-            connection.SendMessage(d);
+            var message = new Message();
+            message.OnDropCall = new OnDropCall();
+            message.OnDropCall.CallData = DatevInterop.CallDataToProto(callData);
+            connection.SendMessage(message);
         };
 
         static void checkArgs(string[] args)
