@@ -52,7 +52,8 @@ public class VelteTixTests
         await Helpers.Within(peer.Accept().ContinueWith(t => t.IsCompletedSuccessfully));
 
         Assert.True(await Helpers.Within(peer.Close().ContinueWith(t => t.IsCompletedSuccessfully)));
-        Assert.True(helper.WaitForExit(30000));
+        // After Main returns, Mono waits for its parked thread-pool workers, parked for up to 60 s.
+        Assert.True(helper.WaitForExit(90000));
         Assert.Equal(0, helper.ExitCode);
     }
 
